@@ -83,7 +83,7 @@ namespace FilmStripControl.Tests
         }
 
         [Fact]
-        public void ClickOnEmptySlotWithNoSubscriberSelectsNothing()
+        public void ClickOnEmptySlotWithNoSubscriberSelectsNoPhoto()
         {
             ClickableStrip strip = new ClickableStrip();
 
